@@ -60,7 +60,7 @@ public class Personagem : MonoBehaviour {
 			// The projectile is a copy of an object already in the scene with this tag, placed 1
 			// unit ahead of the character on the side it faces.
 			GameObject Projetil = GameObject.FindGameObjectWithTag("projetil2");
-			GameObject NovoProjetil = Instantiate(Projetil) as GameObject;
+			GameObject NovoProjetil = Instantiate(Projetil);
 			float xObjeto = gameObject.transform.position.x;
 			float yObjeto = gameObject.transform.position.y;
 
@@ -91,7 +91,7 @@ public class Personagem : MonoBehaviour {
 			Invoke("AtivarDisparo", TempoEntreDisparos); //tive que add para contar o tempo de recarga dos tiros
 
 			GameObject Projetil = GameObject.FindGameObjectWithTag("projetil");
-			GameObject NovoProjetil =  Instantiate(Projetil) as GameObject;
+			GameObject NovoProjetil =  Instantiate(Projetil);
 			Rigidbody2D Rigido =	NovoProjetil.GetComponent<Rigidbody2D>();
 			float xObjeto = gameObject.transform.position.x;
 			float yObjeto = gameObject.transform.position.y;
