@@ -48,8 +48,7 @@ public class Personagem : MonoBehaviour {
 			// component.
 			Vx = CorpoRigido.velocity.x;
 			Vy = VelocidadePular;
-			Vector2 Velocidade =new Vector2(Vx, Vy);
-			CorpoRigido.velocity = Velocidade;
+			CorpoRigido.velocity = new Vector2(Vx, Vy);
 		}
 	}
 
@@ -129,8 +128,7 @@ public class Personagem : MonoBehaviour {
 		// gravity and jumps.
 		Vx = VelocidadeHorizontal * DirecaoHorizontal;
 		Vy = CorpoRigido.velocity.y;
-		Vector2 Velocidade =new Vector2(Vx, Vy);
-		CorpoRigido.velocity = Velocidade;
+		CorpoRigido.velocity = new Vector2(Vx, Vy);
 
 		// para personagem olhar na direção
 		if (DirecaoHorizontal > 0){
